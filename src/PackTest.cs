@@ -25,7 +25,7 @@ public class PackTest : MonoBehaviour
     "EB01-013_p1", "EB01-022_p1", "EB01-027_p1", 
     "EB01-031_p1", "EB01-034_p1", "EB01-046_p1", 
     "EB01-048_p1", "EB01-049_p1", "EB01-061_p1", 
-    "EB01-052_p1", "EB01-056_p1", "EB01_057_p1"
+    "EB01-052_p1", "EB01-056_p1", "EB01-057_p1"
     };
     string[] mangas = {"EB01-006_p2"};
 
@@ -142,13 +142,12 @@ public class PackTest : MonoBehaviour
         StatsPage.SRPulled++;
     }
 
-    /// <summary>
-    /// Unlike the other special packs, this one writes nothing to pack[11].
-    /// </summary>
     private void generateAALPack(){
         generateCommons(10);
         generateRares(1, AA);
         int random = Random.Range(0, (altArtLeaders.Length));
+        pack[11] = altArtLeaders[random];
+        Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/AAL/"
             + altArtLeaders[random]));
         card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
