@@ -61,4 +61,23 @@ public class PackTests
         Assert.Equal(before + 1, (int)pulled.GetValue(null));
         Assert.Equal(sound, InSlot(10).GetComponent<CardBehavior>().aud.name);
     }
+
+    [Fact]
+    public void ClickingACardPlaysItsSoundAndSlidesItOff()
+    {
+        Program.Start();
+        Program.Command("click Open Pack");
+        var card = InSlot(0);
+        var sound = card.GetComponent<CardBehavior>().aud;
+        Assert.False(sound.isPlaying);
+        Program.Command("click " + card.name);
+        Assert.True(sound.isPlaying);
+        Assert.Equal(-0.1f, card.transform.position.x, 3);
+        Program.Command("wait 118");
+        Assert.Equal(-11.9f, card.transform.position.x, 3);
+        Assert.True(card.activeSelf);
+        Program.Command("wait 2");
+        Assert.False(card.activeSelf);
+        Assert.All(Cards().Where(c => c != card), c => Assert.Equal(0, c.transform.position.x));
+    }
 }
