@@ -106,7 +106,7 @@ public static class Program
                 screen += "  sound " + sound.name + (sound.isPlaying ? " playing" : "");
             var text = o.GetComponent<TextMeshPro>();
             if (text != null)
-                screen += "\n  " + text.text?.TrimEnd().Replace("\n\n", "\n").Replace("\n", "\n  ");
+                screen += "\n  " + text.text.TrimEnd().Replace("\n\n", "\n").Replace("\n", "\n  ");
             screen += "\n";
         }
         return screen;

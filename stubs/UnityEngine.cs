@@ -81,8 +81,7 @@ namespace UnityEngine
         {
             component.gameObject = this;
             components.Add(component);
-            if (component is MonoBehaviour)
-                Call(component, "Awake");
+            Call(component, "Awake");
             return component;
         }
 
@@ -175,7 +174,7 @@ namespace UnityEngine
             var file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".prefab");
             if (!File.Exists(file))
                 return null;
-            var components = File.ReadAllLines(file).Where(line => line.Length > 0).Select(line =>
+            var components = File.ReadAllLines(file).Select(line =>
                 (Component)Activator.CreateInstance(AppDomain.CurrentDomain.GetAssemblies()
                     .Select(assembly => assembly.GetType(line)).First(type => type != null)));
             return new GameObject(Path.GetFileName(path), components) as T;
@@ -215,7 +214,6 @@ namespace UnityEngine
         public string sortingLayerName = "Default";
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
