@@ -207,8 +207,6 @@ public class PackTest : MonoBehaviour
     /// spins forever if amount is larger than the number of entries not yet marked "None".
     /// </summary>
     private void generateCommons(int amount){
-        // Arrays are reference types, so temp refers to the same array as commons.
-        var temp = commons;
         for(int i = 0; i < amount; i++){
             int random = Random.Range(0, (commons.Length));
             while(commons[random].Equals("None")){
@@ -224,13 +222,11 @@ public class PackTest : MonoBehaviour
             commons[random] = "None";
             
         }
-        commons = temp;
     }
     /// <summary>
     /// Fills slots 10 and up. The amount must fit in pack and in the number of unmarked rares.
     /// </summary>
     private void generateRares(int amount, AudioSource sfx){
-        var temp = rares;
         // The pack sound is given only to the rare cards, so clicking a rare plays that sound.
         for(int i = 10; i < 10 + amount; i++){
             int random = Random.Range(0, (rares.Length));
@@ -247,7 +243,6 @@ public class PackTest : MonoBehaviour
             Debug.Log("Added" + i.ToString());
             rares[random] = "None";
         }
-        rares = temp;
     }
 
     // Update is called once per frame
