@@ -107,14 +107,14 @@ public class PackTest : MonoBehaviour
     /// </summary>
     private void generateLeaderPack(bool don){
         generateCommons(9);
-        int random = Random.Range(0, (leaders.Length));
+        int random = Random.Range(0, leaders.Length);
         pack[9] = leaders[random];
         Debug.Log(pack[9]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/Leaders/"
             + leaders[random]));
         // The sorting layer and z offset both follow the slot index, so layers "Card 0" through
         // "Card 11" must exist.
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (9).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 9.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 9);
         // The rares keep the normal pack sound because no special card is in this pack.
@@ -129,13 +129,13 @@ public class PackTest : MonoBehaviour
     private void generateSRPack(){
         generateCommons(10);
         generateRares(1, SR);
-        int random = Random.Range(0, (superRares.Length));
+        int random = Random.Range(0, superRares.Length);
         pack[11] = superRares[random];
 
         Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/SR/"
             + superRares[random]));
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 11.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 11);
         StatsPage.packsOpened++;
@@ -145,12 +145,12 @@ public class PackTest : MonoBehaviour
     private void generateAALPack(){
         generateCommons(10);
         generateRares(1, AA);
-        int random = Random.Range(0, (altArtLeaders.Length));
+        int random = Random.Range(0, altArtLeaders.Length);
         pack[11] = altArtLeaders[random];
         Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/AAL/"
             + altArtLeaders[random]));
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 11.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 11);
         StatsPage.packsOpened++;
@@ -160,12 +160,12 @@ public class PackTest : MonoBehaviour
     private void generateAAPack(){
         generateCommons(10);
         generateRares(1, AA);
-        int random = Random.Range(0, (altArts.Length));
+        int random = Random.Range(0, altArts.Length);
         pack[11] = altArts[random];
         Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/AA/"
             + altArts[random]));
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 11.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 11);
         StatsPage.packsOpened++;
@@ -175,12 +175,12 @@ public class PackTest : MonoBehaviour
     private void generateMangaPack(){
         generateCommons(10);
         generateRares(1, manga);
-        int random = Random.Range(0, (mangas.Length));
+        int random = Random.Range(0, mangas.Length);
         pack[11] = mangas[random];
         Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/Manga/"
             + mangas[random]));
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 11.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 11);
         StatsPage.packsOpened++;
@@ -190,12 +190,12 @@ public class PackTest : MonoBehaviour
     private void generateSecPack(){
         generateCommons(10);
         generateRares(1, AA);
-        int random = Random.Range(0, (secretRares.Length));
+        int random = Random.Range(0, secretRares.Length);
         pack[11] = secretRares[random];
         Debug.Log(pack[11]);
         GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/SEC/"
             + secretRares[random]));
-        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (11).ToString();
+        card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + 11.ToString();
         card.GetComponent<CardBehavior>().aud = aud;
         card.transform.position = card.transform.position + new Vector3(0, 0, 11);
         StatsPage.packsOpened++;
@@ -208,17 +208,17 @@ public class PackTest : MonoBehaviour
     /// </summary>
     private void generateCommons(int amount){
         for(int i = 0; i < amount; i++){
-            int random = Random.Range(0, (commons.Length));
+            int random = Random.Range(0, commons.Length);
             while(commons[random].Equals("None")){
-                random = Random.Range(0, (commons.Length));
+                random = Random.Range(0, commons.Length);
             }
             pack[i] = commons[random];
             Debug.Log(pack[i]);
             GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/Common/"
             + commons[random]));
-            card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (i).ToString();
+            card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + i.ToString();
             card.GetComponent<CardBehavior>().aud = aud;
-            card.transform.position = card.transform.position + new Vector3(0, 0, (i));
+            card.transform.position = card.transform.position + new Vector3(0, 0, i);
             commons[random] = "None";
             
         }
@@ -229,17 +229,17 @@ public class PackTest : MonoBehaviour
     private void generateRares(int amount, AudioSource sfx){
         // The pack sound is given only to the rare cards, so clicking a rare plays that sound.
         for(int i = 10; i < 10 + amount; i++){
-            int random = Random.Range(0, (rares.Length));
+            int random = Random.Range(0, rares.Length);
             while(rares[random].Equals("None")){
-                random = Random.Range(0, (rares.Length));
+                random = Random.Range(0, rares.Length);
             }
             pack[i] = rares[random];
             Debug.Log(pack[i]);
             GameObject card = Instantiate(Resources.Load<GameObject>("Prefabs/EB01CardPrefabs/Rares/"
             + rares[random]));
-            card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + (i).ToString();
+            card.GetComponent<SpriteRenderer>().sortingLayerName = "Card " + i.ToString();
             card.GetComponent<CardBehavior>().aud = sfx;
-            card.transform.position = card.transform.position + new Vector3(0, 0, (i));
+            card.transform.position = card.transform.position + new Vector3(0, 0, i);
             Debug.Log("Added" + i.ToString());
             rares[random] = "None";
         }
