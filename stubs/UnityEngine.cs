@@ -22,10 +22,8 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original)
         {
             var copy = new GameObject(original.name + "(Clone)");
-            copy.transform.position = original.transform.position;
-            copy.transform.localScale = original.transform.localScale;
             foreach (var component in original.components)
-                copy.Add(component.Copy());
+                copy.Add((Component)component.MemberwiseClone());
             return copy;
         }
 
@@ -109,14 +107,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         internal override GameObject owner => gameObject;
-
-        internal Component Copy()
-        {
-            var copy = (Component)MemberwiseClone();
-            if (copy is MonoBehaviour behaviour)
-                behaviour.started = false;
-            return copy;
-        }
     }
 
     public class MonoBehaviour : Component
